@@ -1,0 +1,97 @@
+namespace JalroNor
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+
+    public class TiempoReal
+    {
+        /// <summary>
+        /// Returns last, previous, change and percent change in that order, or zeros for any entry
+        /// not filled when a lookup or cast fails.
+        /// </summary>
+        public static decimal[] ObtenFuturo(string contrato, bool precioCuartos, int factorDivision)
+        {
+            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
+            decimal[] numArray = new decimal[4];
+            // Turns the contract into its quote symbol by swapping "SM" for "M" and dropping the
+            // second-to-last character, so "SMN25" becomes "MN5".
+            String c2 = contrato.Replace("SM", "M");
+            c2 = c2.Substring(0, c2.Length - 2) + c2.Substring(c2.Length - 1);
+            try
+            {
+                System.Data.DataRow dataRowQuery = bDConn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = '" + c2.Replace("'", "''") + "'");
+                // An empty or DBNull last price falls back to the previous close.
+                numArray[0] = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"]
+                                                                                     : (Decimal)dataRowQuery["Ultimo"];
+                
+                numArray[1] = (Decimal)dataRowQuery["Previo"];
+
+                // Missing change figures are reported as zero.
+                numArray[2] = dataRowQuery["Cambio"].ToString().Equals(String.Empty) ? new Decimal() : (Decimal)dataRowQuery["Cambio"];
+
+                numArray[3] = dataRowQuery["Cambio_Porcentual"].ToString().Equals(String.Empty) ? new Decimal() 
+                            : (Decimal)dataRowQuery["Cambio_Porcentual"];
+
+            }
+            catch
+            {
+            }
+            return numArray;
+        }
+
+        public static decimal ObtenDolar()
+        {
+            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
+            decimal num = 0M;
+            try
+            {
+                // Reads the fixed dollar-peso symbol and returns zero if the row cannot be read.
+                System.Data.DataRow dataRowQuery = bDConn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = 'USDMXN'");
+                num = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"] : (Decimal)dataRowQuery["Ultimo"];
+            }
+            catch
+            {
+            }
+            return num;
+        }
+
+        public static Dictionary<string, decimal> ObtenOpcion(string contrato, string idCommodity)
+        {
+            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
+            Dictionary<string, Decimal> dictionary = new Dictionary<string, Decimal>();
+            DataTable dataTableQuery = new DataTable();
+            string c2 = contrato.Replace("SM", "M");
+            c2 = c2.Substring(0, c2.Length - 2) + c2.Substring(c2.Length - 1);
+            try
+            {
+                string simbolo = c2.Replace("'", "''");
+                // Option symbols are "Z" plus the quote symbol, a space, then P for puts or C for
+                // calls.
+                string cadena = "SELECT Simbolo, Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo LIKE 'Z" + simbolo + " P%' OR  Simbolo LIKE 'Z" + simbolo + " C%'";
+                dataTableQuery = bDConn.ExecuteDataTableQuery(cadena);
+                for (int i = 0; i < dataTableQuery.Rows.Count; i++)
+                {
+                    DataRow dataRow = dataTableQuery.Rows[i];
+                    string cString = dataRow["Simbolo"].ToString();
+                    string key = cString.Substring(cString.IndexOf(" "));
+
+                    decimal num = dataRow["Ultimo"].ToString().Equals(String.Empty) ? Convert.ToDecimal(dataRow["Previo"]) :
+                                                                                      Convert.ToDecimal(dataRow["Ultimo"]);
+
+                    // Keeps the P or C and drops the character after it, so " P1050" becomes
+                    // "P050".
+                    key = key.Substring(1, 1) + key.Substring(3);
+
+                    // A repeated key throws, which ends the loop and returns only the options
+                    // already added.
+                    dictionary.Add(key, num);
+                }
+            }
+            catch
+            {
+            }
+            return dictionary;
+        }
+    }
+}
