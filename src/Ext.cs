@@ -420,11 +420,11 @@ namespace JalroNor
 			}
 		}
         
-        public System.Data.Linq.Table<Clientes> Clientes
+        public System.Data.Linq.Table<ClientesMovil> Clientes
 		{
 			get
 			{
-				return this.GetTable<Clientes>();
+				return this.GetTable<ClientesMovil>();
 			}
 		}
 	}

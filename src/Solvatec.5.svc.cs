@@ -6,14 +6,10 @@ using System.Linq.Expressions;
 using System.Web;
 
 using Velmelin;
-using Velmelin.BL.Exceptions;
-using BD;
-using BDGeneric;
 using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Net.Mail;
-using Biblioteca2005;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using System.IO;
@@ -35,7 +31,7 @@ namespace JalroNor
 
             string resultado = string.Empty;
 
-            using (BD.BDDataContext contexto = new BD.BDDataContext())
+            using (BDDataContext contexto = new BDDataContext())
             {
                 try
                 {

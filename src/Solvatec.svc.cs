@@ -24,7 +24,7 @@ namespace JalroNor
             
             using (BDDataContext _dc = new BDDataContext()){
                 try{
-                    Clientes cliente = _dc.Clientes.Where(c => c.usuario.Equals(correo) && c.password.Equals(clave)).FirstOrDefault();
+                    ClientesMovil cliente = _dc.Clientes.Where(c => c.correo.Equals(correo) && c.clave.Equals(clave)).FirstOrDefault();
 
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
@@ -36,9 +36,9 @@ namespace JalroNor
                         if (cliente != null)
                         {
                             #region Esta Vigente
-                            if (cliente.fechaVencimiento >= DateTime.Now)
+                            if (cliente.vigencia >= DateTime.Now)
                             {
-                                List<DispositivosCliente> listaDispositivos = _dc.DispositivosClientes.Where(d => d.idClienteMovil.Equals(cliente.idCliente) && d.activo.Equals(true)).ToList();
+                                List<DispositivosCliente> listaDispositivos = _dc.DispositivosClientes.Where(d => d.idClienteMovil.Equals(cliente.idClienteMovil) && d.activo.Equals(true)).ToList();
 
                                 if (listaDispositivos.Where(d => d.idDispositivo.Equals(idDispositivo)).ToList().Count < 2)
                                 {
@@ -46,7 +46,7 @@ namespace JalroNor
                                     {
                                         DispositivosCliente newDispositivo = new DispositivosCliente()
                                         {
-                                            idClienteMovil = cliente.idCliente,
+                                            idClienteMovil = cliente.idClienteMovil,
                                             idDispositivo = idDispositivo,
                                             tokenNotificacion = poshToken,
                                             activo = true
@@ -58,7 +58,7 @@ namespace JalroNor
 
                                     usuario = new UsuarioAutentificado
                                     {
-                                        idUsuario = cliente.idCliente,
+                                        idUsuario = cliente.idClienteMovil,
                                         mensaje = "Usuario Valido"
                                     };
                                 }
@@ -73,7 +73,7 @@ namespace JalroNor
                             else
                                 usuario = new UsuarioAutentificado
                                 {
-                                    idUsuario = cliente.idCliente,
+                                    idUsuario = cliente.idClienteMovil,
                                     mensaje = "La cuenta ha expirado, favor de renovarlo"
                                 };
                             #endregion
