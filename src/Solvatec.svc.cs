@@ -40,7 +40,7 @@ namespace JalroNor
                             {
                                 List<DispositivosCliente> listaDispositivos = _dc.DispositivosClientes.Where(d => d.idClienteMovil.Equals(cliente.idClienteMovil) && d.activo.Equals(true)).ToList();
 
-                                if (listaDispositivos.Where(d => d.idDispositivo.Equals(idDispositivo)).ToList().Count < 2)
+                                if (listaDispositivos.Where(d => !d.idDispositivo.Equals(idDispositivo)).ToList().Count < 2)
                                 {
                                     if (listaDispositivos.Where(d => d.idDispositivo.Equals(idDispositivo)).ToList().Count < 1)
                                     {

@@ -1,0 +1,68 @@
+// The SQL Server type of each result column, as the stand-in for SQL Server answers it.
+using System;
+using System.Collections.Generic;
+
+namespace SqlServer
+{
+    public static class Types
+    {
+        /// <summary>
+        /// From the column's declared type where it has one (SQLite gives its storage classes, in
+        /// capitals, where it has none), else from its values: integers that fit in Int as Int,
+        /// else BigInt; REAL as Decimal; text as NVARCHAR.
+        /// </summary>
+        public static Column Of(string name, string declared, List<object[]> rows, int i)
+        {
+            Column column = new Column { Name = name, Type = ByValues(rows, i) };
+            string type = declared ?? "";
+            int parenthesis = type.IndexOf('(');
+            if (parenthesis >= 0) type = type.Substring(0, parenthesis);
+            if (type != "INTEGER" && type != "REAL" && type != "TEXT" && type != "BLOB" && type != "NUMERIC")
+            {
+                switch (type.Trim().ToLowerInvariant())
+                {
+                    case "tinyint": column.Type = SqlType.TinyInt; break;
+                    case "smallint": column.Type = SqlType.SmallInt; break;
+                    case "int": column.Type = SqlType.Int; break;
+                    case "bigint": column.Type = SqlType.BigInt; break;
+                    case "bit": column.Type = SqlType.Bit; break;
+                    case "decimal": case "numeric": case "money": column.Type = SqlType.Decimal; break;
+                    case "datetime": case "smalldatetime": case "date": column.Type = SqlType.DateTime; break;
+                    case "text": case "ntext": column.Type = SqlType.NVarCharMax; break;
+                    case "char": case "varchar": case "nchar": case "nvarchar":
+                        if (column.Type != SqlType.NVarCharMax) column.Type = SqlType.NVarChar;
+                        break;
+                }
+            }
+            if (column.Type == SqlType.Decimal)
+                foreach (object[] row in rows)
+                    if (!(row[i] is DBNull))
+                        column.Scale = Math.Max(column.Scale, (byte)((decimal.GetBits(Dialect.ToDecimal(row[i]))[3] >> 16) & 0xFF));
+            return column;
+        }
+
+        private static SqlType ByValues(List<object[]> rows, int i)
+        {
+            bool real = false, integer = false, big = false;
+            foreach (object[] row in rows)
+            {
+                object value = row[i];
+                if (value is string || value is byte[])
+                {
+                    foreach (object[] other in rows)
+                        if (other[i] is string && ((string)other[i]).Length > 4000) return SqlType.NVarCharMax;
+                    return SqlType.NVarChar;
+                }
+                if (value is double) real = true;
+                if (value is long)
+                {
+                    integer = true;
+                    big |= (long)value > int.MaxValue || (long)value < int.MinValue;
+                }
+            }
+            if (real) return SqlType.Decimal;
+            if (integer) return big ? SqlType.BigInt : SqlType.Int;
+            return SqlType.NVarChar;
+        }
+    }
+}
