@@ -36,6 +36,11 @@ INSERT INTO Meses (idMes, Mes, orden) VALUES
   (1, 'Enero', 9), (2, 'Febrero', 10), (3, 'Marzo', 11), (4, 'Abril', 12), (5, 'Mayo', 1), (6, 'Junio', 2),
   (7, 'Julio', 3), (8, 'Agosto', 4), (9, 'Septiembre', 5), (10, 'Octubre', 6), (11, 'Noviembre', 7), (12, 'Diciembre', 8);
 
+-- Week labels, from the database's function RetRange2 over 2001's calendar.
+CREATE TABLE RangosFechas (idSemana int NOT NULL PRIMARY KEY, rango varchar(20) NOT NULL);
+WITH RECURSIVE semanas(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM semanas WHERE n < 53)
+INSERT INTO RangosFechas (idSemana, rango) SELECT n, RetRange2(n, 2001) FROM semanas;
+
 CREATE TABLE TiempoReal (Simbolo varchar(50) NOT NULL PRIMARY KEY, Ultimo decimal(18,6), Previo decimal(18,6), Cambio decimal(18,6), Cambio_Porcentual decimal(18,6));
 
 CREATE TABLE Contrato (idContrato INTEGER PRIMARY KEY, idCommodity int, Contrato varchar(50), Mes varchar(50), MesNum int, NoticeDay datetime);

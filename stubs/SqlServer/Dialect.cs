@@ -14,6 +14,9 @@ namespace SqlServer
     {
         public string Sql;
         public Dictionary<string, string> Converted = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The expressions of its first select list, for typing the columns that SQLite leaves untyped.</summary>
+        public List<string> Expressions = new List<string>();
     }
 
     public static class Dialect
@@ -63,6 +66,7 @@ namespace SqlServer
                 sql = Identity.Replace(sql, "last_insert_rowid()");
                 sql = ReplaceConverts(sql, statement.Converted);
                 if (limit != null) sql = sql.TrimEnd() + " LIMIT " + limit;
+                statement.Expressions = SelectList(sql);
                 statement.Sql = Placeholder.Replace(sql, m =>
                 {
                     string value = literals[int.Parse(m.Groups[1].Value)];
@@ -109,6 +113,37 @@ namespace SqlServer
             return statements;
         }
 
+        /// <summary>The items of the first SELECT's list, up to its FROM, split at the commas outside parentheses.</summary>
+        private static List<string> SelectList(string sql)
+        {
+            List<string> items = new List<string>();
+            int depth = 0, start = -1;
+            sql += " FROM";
+            foreach (Match m in Word.Matches(sql))
+            {
+                string word = m.Value.ToUpperInvariant();
+                if (word == "(") depth++;
+                else if (word == ")") depth--;
+                else if (depth == 0 && start < 0 && word == "SELECT") start = m.Index + m.Length;
+                else if (depth == 0 && start >= 0 && word == "FROM")
+                {
+                    for (int i = start, level = 0; i <= m.Index; i++)
+                    {
+                        char c = i < m.Index ? sql[i] : ',';
+                        if (c == '(') level++;
+                        else if (c == ')') level--;
+                        else if (c == ',' && level == 0)
+                        {
+                            items.Add(sql.Substring(start, i - start).Trim());
+                            start = i + 1;
+                        }
+                    }
+                    break;
+                }
+            }
+            return items;
+        }
+
         private static void Add(List<string> statements, string statement)
         {
             if (statement.Trim().Length > 0) statements.Add(statement);
@@ -149,6 +184,7 @@ namespace SqlServer
                     return (session.Language.Equals("spanish", StringComparison.OrdinalIgnoreCase) || session.Language.Equals("español", StringComparison.OrdinalIgnoreCase) ? SpanishMonths : EnglishMonths)[date.Month - 1];
                 return (object)DatePartOf(part, date).ToString(CultureInfo.InvariantCulture);
             });
+            Functions.Register(connection);
         }
 
         private static bool IsPart(string part, params string[] names)

@@ -206,6 +206,18 @@ namespace SqlServer
         /// <summary>Runs one statement; its rows, if any, go to the reply. Gives the row count, or -1.</summary>
         public long Query(Statement statement, Dictionary<string, object> parameters, TokenWriter reply)
         {
+            List<Column> columns;
+            long count;
+            List<object[]> rows = Read(statement, parameters, out columns, out count);
+            if (columns == null) return count;
+            reply.ColumnMetadata(columns);
+            foreach (object[] row in rows) reply.Row(columns, row);
+            return rows.Count;
+        }
+
+        /// <summary>Runs one statement and gives its rows and columns (null when it gives none, with the count of rows it changed).</summary>
+        public List<object[]> Read(Statement statement, Dictionary<string, object> parameters, out List<Column> columns, out long count)
+        {
             using (SqliteCommand command = new SqliteCommand(statement.Sql, connection))
             {
                 foreach (KeyValuePair<string, object> p in parameters)
@@ -213,25 +225,27 @@ namespace SqlServer
                         command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
                 using (SqliteDataReader reader = command.ExecuteReader())
                 {
-                    if (reader.FieldCount == 0) return reader.RecordsAffected;
+                    columns = null;
+                    count = reader.RecordsAffected;
+                    List<object[]> rows = new List<object[]>();
+                    if (reader.FieldCount == 0) return rows;
                     string[] declared = new string[reader.FieldCount];
                     for (int i = 0; i < declared.Length; i++) declared[i] = reader.GetDataTypeName(i);
-                    List<object[]> rows = new List<object[]>();
                     while (reader.Read())
                     {
                         object[] row = new object[reader.FieldCount];
                         reader.GetValues(row);
                         rows.Add(row);
                     }
-                    List<Column> columns = new List<Column>();
+                    columns = new List<Column>();
                     for (int i = 0; i < declared.Length; i++)
                     {
                         string name = reader.GetName(i);
-                        columns.Add(Types.Of(name, statement.Converted.TryGetValue(name, out string type) ? type : declared[i], rows, i));
+                        string expression = i < statement.Expressions.Count ? statement.Expressions[i] : null;
+                        columns.Add(Types.Of(name, statement.Converted.TryGetValue(name, out string type) ? type : declared[i], expression, rows, i));
                     }
-                    reply.ColumnMetadata(columns);
-                    foreach (object[] row in rows) reply.Row(columns, row);
-                    return rows.Count;
+                    count = rows.Count;
+                    return rows;
                 }
             }
         }

@@ -1,19 +1,28 @@
 // The SQL Server type of each result column, as the stand-in for SQL Server answers it.
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace SqlServer
 {
     public static class Types
     {
+        private static readonly string[] Aggregates = { "avg", "sum", "min", "max" };
+
         /// <summary>
         /// From the column's declared type where it has one (SQLite gives its storage classes, in
         /// capitals, where it has none), else from its values: integers that fit in Int as Int,
-        /// else BigInt; REAL as Decimal; text as NVARCHAR.
+        /// else BigInt; REAL, and the numbers that avg, sum, min and max give, as Decimal; text as
+        /// NVARCHAR. A column with no value is typed from its expression as SQL Server would: avg,
+        /// sum, min and max as Decimal, datepart and count as Int, anything else as NVARCHAR.
         /// </summary>
-        public static Column Of(string name, string declared, List<object[]> rows, int i)
+        public static Column Of(string name, string declared, string expression, List<object[]> rows, int i)
         {
-            Column column = new Column { Name = name, Type = ByValues(rows, i) };
+            string function = Regex.Match(expression ?? "", @"^\w+(?=\s*\()").Value.ToLowerInvariant();
+            bool aggregate = Array.IndexOf(Aggregates, function) >= 0;
+            Column column = new Column { Name = name, Type = ByValues(rows, i, aggregate) };
+            if (rows.TrueForAll(row => row[i] is DBNull))
+                column.Type = aggregate ? SqlType.Decimal : function == "datepart" || function == "count" ? SqlType.Int : SqlType.NVarChar;
             string type = declared ?? "";
             int parenthesis = type.IndexOf('(');
             if (parenthesis >= 0) type = type.Substring(0, parenthesis);
@@ -41,7 +50,7 @@ namespace SqlServer
             return column;
         }
 
-        private static SqlType ByValues(List<object[]> rows, int i)
+        private static SqlType ByValues(List<object[]> rows, int i, bool aggregate)
         {
             bool real = false, integer = false, big = false;
             foreach (object[] row in rows)
@@ -60,7 +69,7 @@ namespace SqlServer
                     big |= (long)value > int.MaxValue || (long)value < int.MinValue;
                 }
             }
-            if (real) return SqlType.Decimal;
+            if (real || (integer && aggregate)) return SqlType.Decimal;
             if (integer) return big ? SqlType.BigInt : SqlType.Int;
             return SqlType.NVarChar;
         }
