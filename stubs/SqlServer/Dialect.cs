@@ -37,7 +37,7 @@ namespace SqlServer
         private static readonly Regex DatePart = new Regex(@"\b(datename|datepart)\s*\(\s*(\w+)\s*,", RegexOptions.IgnoreCase);
         private static readonly Regex Convert = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Alias = new Regex(@"^\s+AS\s+\[?(\w+)\]?", RegexOptions.IgnoreCase);
-        private static readonly Regex Identity = new Regex(@"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", RegexOptions.IgnoreCase);
+        private static readonly Regex Identity = new Regex(@"\bSCOPE_IDENTITY\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex Day = new Regex(@"^\d{4}-\d{2}-\d{2}$");
 
         /// <summary>
@@ -197,7 +197,6 @@ namespace SqlServer
             if (IsPart(part, "yy", "yyyy", "year")) return date.Year;
             if (IsPart(part, "mm", "m", "month")) return date.Month;
             if (IsPart(part, "ww", "wk", "week")) return Week(date);
-            if (IsPart(part, "dd", "d", "day")) return date.Day;
             throw new ArgumentException("date part " + part);
         }
 
@@ -210,7 +209,7 @@ namespace SqlServer
 
         public static DateTime ToDateTime(object value)
         {
-            return value is DateTime ? (DateTime)value : DateTime.Parse(System.Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            return DateTime.Parse(System.Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         public static decimal ToDecimal(object value)

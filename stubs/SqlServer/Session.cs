@@ -2,7 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
+using System.Threading;
 using Microsoft.Data.Sqlite;
 
 namespace SqlServer
@@ -10,7 +10,7 @@ namespace SqlServer
     public class Session : IDisposable
     {
         private const ushort ProcIdExecuteSql = 10;
-        private const ushort BeginTransaction = 5, CommitTransaction = 7, RollbackTransaction = 8;
+        private const ushort BeginTransaction = 5, CommitTransaction = 7;
 
         private readonly SqliteConnection connection;
         private int packetSize = 4096;
@@ -69,9 +69,6 @@ namespace SqlServer
                     case Tds.TransactionManager:
                         Transaction(message, reply);
                         break;
-                    case Tds.Attention:
-                        reply.DoneToken(TokenWriter.Done, TokenWriter.DoneAttention, 0);
-                        break;
                     default:
                         throw new IOException("packet type " + type);
                 }
@@ -104,7 +101,7 @@ namespace SqlServer
             if (request == BeginTransaction)
             {
                 Run("BEGIN IMMEDIATE");
-                transaction = ++transactions;
+                transaction = Interlocked.Increment(ref transactions);
                 reply.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
             }
             else

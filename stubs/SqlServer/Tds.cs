@@ -11,7 +11,7 @@ namespace SqlServer
 {
     public static class Tds
     {
-        public const byte SqlBatch = 1, Rpc = 3, Reply = 4, Attention = 6, TransactionManager = 14, Login7 = 16, PreLogin = 18;
+        public const byte SqlBatch = 1, Rpc = 3, Reply = 4, TransactionManager = 14, Login7 = 16, PreLogin = 18;
         public const byte StatusEndOfMessage = 0x01, StatusResetConnection = 0x08;
 
         /// <summary>SQL_Latin1_General_CP1_CI_AS: code page 1252.</summary>
@@ -122,11 +122,6 @@ namespace SqlServer
             byte type = ReadByte();
             switch (type)
             {
-                case 0x30: return (long)ReadByte();
-                case 0x32: return ReadByte() != 0 ? 1L : 0L;
-                case 0x34: return (long)ReadInt16();
-                case 0x38: return (long)ReadInt32();
-                case 0x7F: return ReadInt64();
                 case 0x26: // INTN
                     ReadByte();
                     switch (ReadByte())
@@ -215,7 +210,7 @@ namespace SqlServer
     /// <summary>Writes the tokens of a reply.</summary>
     public class TokenWriter : BinaryWriter
     {
-        public const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttention = 0x20;
+        public const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
         public const byte Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
 
         public TokenWriter() : base(new MemoryStream(), Encoding.Unicode) { }

@@ -35,10 +35,10 @@ namespace SqlServer
                     case "int": column.Type = SqlType.Int; break;
                     case "bigint": column.Type = SqlType.BigInt; break;
                     case "bit": column.Type = SqlType.Bit; break;
-                    case "decimal": case "numeric": case "money": column.Type = SqlType.Decimal; break;
-                    case "datetime": case "smalldatetime": case "date": column.Type = SqlType.DateTime; break;
-                    case "text": case "ntext": column.Type = SqlType.NVarCharMax; break;
-                    case "char": case "varchar": case "nchar": case "nvarchar":
+                    case "decimal": column.Type = SqlType.Decimal; break;
+                    case "datetime": column.Type = SqlType.DateTime; break;
+                    case "text": column.Type = SqlType.NVarCharMax; break;
+                    case "char": case "varchar":
                         if (column.Type != SqlType.NVarCharMax) column.Type = SqlType.NVarChar;
                         break;
                 }
