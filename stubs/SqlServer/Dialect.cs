@@ -35,7 +35,7 @@ namespace SqlServer
         private static readonly Regex Schema = new Regex(@"(\[dbo\]|\bdbo)\.", RegexOptions.IgnoreCase);
         private static readonly Regex Top = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))", RegexOptions.IgnoreCase);
         private static readonly Regex DatePart = new Regex(@"\b(datename|datepart)\s*\(\s*(\w+)\s*,", RegexOptions.IgnoreCase);
-        private static readonly Regex Convert = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
+        private static readonly Regex ConvertCall = new Regex(@"\bCONVERT\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Alias = new Regex(@"^\s+AS\s+\[?(\w+)\]?", RegexOptions.IgnoreCase);
         private static readonly Regex Identity = new Regex(@"\bSCOPE_IDENTITY\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex Day = new Regex(@"^\d{4}-\d{2}-\d{2}$");
@@ -152,7 +152,7 @@ namespace SqlServer
         /// <summary>CONVERT(type, x) as CAST(x AS type), innermost first; the type is kept for its alias.</summary>
         private static string ReplaceConverts(string sql, Dictionary<string, string> converted)
         {
-            for (MatchCollection matches = Convert.Matches(sql); matches.Count > 0; matches = Convert.Matches(sql))
+            for (MatchCollection matches = ConvertCall.Matches(sql); matches.Count > 0; matches = ConvertCall.Matches(sql))
             {
                 Match m = matches[matches.Count - 1];
                 int depth = 0, comma = -1, end = m.Index + m.Length;
@@ -209,13 +209,13 @@ namespace SqlServer
 
         public static DateTime ToDateTime(object value)
         {
-            return DateTime.Parse(System.Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            return DateTime.Parse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
         }
 
         public static decimal ToDecimal(object value)
         {
             if (value is double) return (decimal)(double)value;
-            return System.Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+            return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
         }
     }
 }
