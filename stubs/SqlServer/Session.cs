@@ -218,8 +218,7 @@ namespace SqlServer
             using (SqliteCommand command = new SqliteCommand(statement.Sql, connection))
             {
                 foreach (KeyValuePair<string, object> p in parameters)
-                    if (statement.Sql.IndexOf(p.Key, StringComparison.OrdinalIgnoreCase) >= 0)
-                        command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
+                    command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
                 using (SqliteDataReader reader = command.ExecuteReader())
                 {
                     columns = null;

@@ -26,7 +26,7 @@ namespace SqlServer
             string type = declared ?? "";
             int parenthesis = type.IndexOf('(');
             if (parenthesis >= 0) type = type.Substring(0, parenthesis);
-            if (type != "INTEGER" && type != "REAL" && type != "TEXT" && type != "BLOB" && type != "NUMERIC")
+            if (type != "INTEGER" && type != "REAL" && type != "TEXT" && type != "BLOB")
             {
                 switch (type.Trim().ToLowerInvariant())
                 {
@@ -56,12 +56,8 @@ namespace SqlServer
             foreach (object[] row in rows)
             {
                 object value = row[i];
-                if (value is string || value is byte[])
-                {
-                    foreach (object[] other in rows)
-                        if (other[i] is string && ((string)other[i]).Length > 4000) return SqlType.NVarCharMax;
-                    return SqlType.NVarChar;
-                }
+                if (value is string)
+                    return rows.Exists(other => other[i] is string && ((string)other[i]).Length > 4000) ? SqlType.NVarCharMax : SqlType.NVarChar;
                 if (value is double) real = true;
                 if (value is long)
                 {
