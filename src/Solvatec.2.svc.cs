@@ -23,7 +23,7 @@ namespace JalroNor
             }
             else
             {
-                if ((idVariable.Equals(5) || idVariable.Equals(33) || idVariable.Equals(34) || idVariable.Equals(35)) && !idCommodity.Equals(13))
+                if ((idVariable.Equals(5) || idVariable.Equals(33) || idVariable.Equals(34) || idVariable.Equals(35)) && idCommodity.Equals(13))
                 {
                     queryResult = GeneraOfertayDemandaPuerco(idCommodity, idVariable, renglonVariable);
                 }
@@ -103,7 +103,7 @@ namespace JalroNor
             }
 
             decimal[] totales = new decimal[queryResult.Tables["Query"].Columns.Count];
-            string[] columnas = new string[queryResult.Tables["Query"].Columns.Count];
+            string[] columnas = queryResult.Tables["Query"].Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
 
             foreach (DataRow r in queryResult.Tables["Query"].Rows)
             {
@@ -342,7 +342,7 @@ namespace JalroNor
                 string query = "select  avg(v1) as total,dbo.RetRange2(datepart(ww,fechaCaptura),2001) as fecha,datepart(yy,fechaCaptura) as año from valores where datepart(yy,fechaCaptura)=" + i + " AND datepart(mm,fechaCaptura)>=8 and idCommodity=" + idCommodity +
                          " and idVariable=" + idVariable + " group by fechaCaptura order by FechaCaptura asc";
                 DataTable dt = conn.ExecuteDataTableQuery(query);
-                query = "select avg(v1) as total,dbo.RetRange2(datepart(ww,fechaCaptura),2001) as fecha,datepart(yy,fechaCaptura) as año from valores where datepart(yy,fechaCaptura)=" + (i + 1) + " AND datepart(mm,fechaCaptura)<9 and idCommodity=" + idCommodity +
+                query = "select avg(v1) as total,dbo.RetRange2(datepart(ww,fechaCaptura),2001) as fecha,datepart(yy,fechaCaptura) as año from valores where datepart(yy,fechaCaptura)=" + (i + 1) + " AND datepart(mm,fechaCaptura)<8 and idCommodity=" + idCommodity +
                          " and idVariable=" + idVariable + " group by fechaCaptura order by FechaCaptura desc";
                 DataTable dt2 = conn.ExecuteDataTableQuery(query);
                 dt.Merge(dt2);
@@ -437,7 +437,9 @@ namespace JalroNor
             DataTable dtTotal = dtActual.Copy();
             for (int i = 0; i < dtTotal.Rows.Count; i++)
             {
-                dtTotal.Rows[i]["v1"] = Convert.ToDecimal(dtTotal.Rows[i]["v1"]) + Convert.ToDecimal(dtSiguiente.Rows[i]["v1"]);
+                foreach (DataRow siguiente in dtSiguiente.Rows)
+                    if (siguiente["fechaCaptura"].Equals(dtTotal.Rows[i]["fechaCaptura"]))
+                        dtTotal.Rows[i]["v1"] = Convert.ToDecimal(dtTotal.Rows[i]["v1"]) + Convert.ToDecimal(siguiente["v1"]);
             }
             //Obtenemos el promedio movil
             if (!(idCommodity == 2))//TODO LO QUE NO ES ALFALFA
@@ -535,7 +537,7 @@ namespace JalroNor
                             cliente = new ClientesMovil()
                             {
                                 correo = correo,
-                                clave = clave,
+                                clave = CifraClave(clave),
                                 razonSocial = razonSocial,
                                 rfc = rfc,
                                 estado = estado,
@@ -572,7 +574,7 @@ namespace JalroNor
                 }
                 catch
                 {
-                    conn.Transaction.Rollback();
+                    if (conn.Transaction != null) conn.Transaction.Rollback();
                 }
                 finally
                 {

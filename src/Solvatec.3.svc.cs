@@ -146,7 +146,7 @@ namespace JalroNor
 					dc.SubmitChanges();
 
 					//Guardando la nueva informacion pasada por parte de los clientes
-					string[] arregloIds = idElementos.Split(',');
+					string[] arregloIds = idElementos.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 					for (int z = 0; z < arregloIds.Length; z++)
 					{
 						NotificacionesCliente registro = new NotificacionesCliente
@@ -168,7 +168,7 @@ namespace JalroNor
 				}
 				catch
 				{
-					dc.Transaction.Rollback();
+					if (dc.Transaction != null) dc.Transaction.Rollback();
 					//Inicia la escritura de cada estructura para retornarse como un cadena de Json
 					using (var memoryStream = new MemoryStream())
 					{

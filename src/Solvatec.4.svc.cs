@@ -25,8 +25,7 @@ namespace JalroNor {
             string json = string.Empty;
             BDConn.setConnStr = System.Configuration.ConfigurationManager.ConnectionStrings["Conexion"].ConnectionString;
             BDConn cn = new BDConn(false);
-            // The exchange rate is read once, before the try block, so a failure here is not
-            // swallowed by the empty catch and reaches the caller.
+            // The exchange rate is read once, before the try block.
             decimal tipoCambio = TiempoReal.ObtenDolar();
             try {
                 if (idTipo.Equals((byte)1)) {
@@ -39,7 +38,7 @@ namespace JalroNor {
 
                     // InvBurshellTon is the divisor turning a per-tonne cost into a per-bushel
                     // figure. A missing or zero value makes the divisions below throw, and the
-                    // method then returns an empty string.
+                    // call then fails.
                     decimal InvBurshell = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT InvBurshellTon from Commodity where idCommodity = " + idCommodity));
                     decimal futuro = 0;
                     string contrato = "";
@@ -193,9 +192,8 @@ namespace JalroNor {
                     DataTable dt = new DataTable();  // origen
                     if (idCommodity.Equals((byte)1)) {  // si es maiz
 
-                        // This MAX has no commodity filter, so the date is the newest file across
-                        // all commodities, and it may hold no rows for this one.
-                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas"));
+                        // The newest file of this commodity.
+                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas WHERE idCommodity = " + idCommodity));
                         dt = cn.ExecuteDataTableQuery("SELECT DISTINCT tipo, ciudad, abreviacion, baseOrigen, futuro, baseFuturo, tipoCambio, contrato, fechaArchivo, esReferencia, mes, fila FROM BasesOrigenImportadas WHERE idCommodity = " + idCommodity + " AND fechaArchivo = '" + maxFechaEU.ToString("yyyy-MM-dd") + "' AND ((tipo = 'Blanco' AND abreviacion = 'KY') OR (tipo = 'Amarillo' AND abreviacion = 'LA')) order by tipo, ciudad, esReferencia, mes");
 
                         DateTime maxFecha = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas WHERE tipo = 'Blanco'"));
@@ -211,11 +209,11 @@ namespace JalroNor {
                         }
                     }
                     else if (idCommodity.Equals((byte)12)) {
-                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas"));
+                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas WHERE idCommodity = " + idCommodity));
                         dt = cn.ExecuteDataTableQuery("SELECT DISTINCT tipo, ciudad, abreviacion, baseOrigen, futuro, baseFuturo, tipoCambio, contrato, fechaArchivo, esReferencia, mes, fila FROM BasesOrigenImportadas WHERE idCommodity = 12 AND fechaArchivo = '" + maxFechaEU.ToString("yyyy-MM-dd") + "' AND abreviacion = 'KS' order by tipo, ciudad, esReferencia, mes");
                     }
                     else {
-                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas"));
+                        DateTime maxFechaEU = Convert.ToDateTime(cn.ExecuteElementQuery("SELECT MAX(fechaArchivo) FROM BasesOrigenImportadas WHERE idCommodity = " + idCommodity));
                         dt = cn.ExecuteDataTableQuery("SELECT DISTINCT tipo, ciudad, abreviacion, baseOrigen, futuro, baseFuturo, tipoCambio, contrato, fechaArchivo, esReferencia, mes, fila FROM BasesOrigenImportadas WHERE idCommodity = " + idCommodity + " AND fechaArchivo = '" + maxFechaEU.ToString("yyyy-MM-dd") + "' AND abreviacion = 'LA' order by tipo, ciudad, esReferencia, mes");
                     }
 
@@ -278,7 +276,7 @@ namespace JalroNor {
                     }
                 }
             }
-            catch {  }
+            catch { throw; }
             finally {  }
             return json;
         }

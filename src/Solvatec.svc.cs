@@ -6,6 +6,7 @@ using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.Serialization.Json;
+using System.Security.Cryptography;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Activation;
@@ -24,7 +25,7 @@ namespace JalroNor
             
             using (BDDataContext _dc = new BDDataContext()){
                 try{
-                    ClientesMovil cliente = _dc.Clientes.Where(c => c.correo.Equals(correo) && c.clave.Equals(clave)).FirstOrDefault();
+                    ClientesMovil cliente = _dc.Clientes.Where(c => c.correo.Equals(correo)).AsEnumerable().Where(c => ClaveValida(clave, c.clave)).FirstOrDefault();
 
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
@@ -99,6 +100,26 @@ namespace JalroNor
             }
 
             return jsonUsuarioAutentificado;
+        }
+
+        /// <summary>
+        /// The stored form of a password: a random 16-byte salt and 20 bytes of PBKDF2 (HMAC-SHA256)
+        /// over the password, in Base64 (48 characters, within clave's 50).
+        /// </summary>
+        private static string CifraClave(string clave, byte[] sal = null)
+        {
+            if (sal == null)
+            {
+                sal = new byte[16];
+                using (RandomNumberGenerator aleatorio = RandomNumberGenerator.Create()) aleatorio.GetBytes(sal);
+            }
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(clave, sal, 100000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(sal.Concat(pbkdf2.GetBytes(20)).ToArray());
+        }
+
+        private static bool ClaveValida(string clave, string guardada)
+        {
+            return CifraClave(clave, Convert.FromBase64String(guardada).Take(16).ToArray()).Equals(guardada);
         }
         #endregion
 
@@ -313,7 +334,7 @@ namespace JalroNor
                             }else
                             {
                                 variableNumeroMinimo = 111;
-                                variableNumeroMaximo = 1129;
+                                variableNumeroMaximo = 119;
                             }
                             break;
                         default:

@@ -83,9 +83,8 @@ namespace JalroNor
                     // "P050".
                     key = key.Substring(1, 1) + key.Substring(3);
 
-                    // A repeated key throws, which ends the loop and returns only the options
-                    // already added.
-                    dictionary.Add(key, num);
+                    // A repeated key keeps the option already added.
+                    if (!dictionary.ContainsKey(key)) dictionary.Add(key, num);
                 }
             }
             catch

@@ -36,6 +36,7 @@ namespace JalroNor.Tests
             Assert.True(id > 0);
             Assert.Equal(1, Devices(id));
             Assert.Equal(DateTime.Today.AddYears(1), Convert.ToDateTime(ServiceFixture.Query("SELECT vigencia FROM ClientesMovil WHERE idClienteMovil = @p0", id).Rows[0][0]).Date);
+            Assert.NotEqual("clave", ServiceFixture.Query("SELECT clave FROM ClientesMovil WHERE idClienteMovil = @p0", id).Rows[0][0]);
             Assert.Equal(0, Register("alta@granos.mx", "tel-2"));
             Assert.Equal(1L, Convert.ToInt64(ServiceFixture.Query("SELECT count(*) FROM ClientesMovil WHERE correo = @p0", "alta@granos.mx").Rows[0][0]));
         }
@@ -91,6 +92,9 @@ namespace JalroNor.Tests
 
             Assert.Equal("false", service.GuardarConfiguracionNotificaciones(id, "7,x"));
             Assert.Equal("{\"idElemento\":2}{\"idElemento\":3}", service.ObtenerConfiguracionNotificaciones(id));
+
+            Assert.Equal("true", service.GuardarConfiguracionNotificaciones(id, ""));
+            Assert.Equal("", service.ObtenerConfiguracionNotificaciones(id));
         }
     }
 }

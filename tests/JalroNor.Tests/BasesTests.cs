@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ServiceModel;
 using Xunit;
 
 namespace JalroNor.Tests
@@ -88,6 +89,8 @@ namespace JalroNor.Tests
                 + Row("SOYA", "Kansas", "Tula", "1.40", "11.40") + Row("SOYA", "Kansas", "Tula (Ref:Mayo)", "1.60", "13.60"), service.ObtenerTablaBases(3, 1, 1));
             // Per tonne: 1.00 * 40 * 20 = 800 pesos, and (800 / 20 + 1000 / 100 * 40) * 20 = 8,800.
             Assert.StartsWith(Row("SOYA", "Nebraska", "Monterrey", "800.00", "8,800.00"), service.ObtenerTablaBases(3, 1, 2));
+            // A commodity with no file at all fails, rather than answering as an empty table.
+            Assert.Throws<FaultException>(() => service.ObtenerTablaBases(2, 1, 1));
         }
 
         [Fact]
@@ -120,11 +123,14 @@ namespace JalroNor.Tests
         {
             Origen(1, "Blanco", "Kentucky", "KY", 30m, 0m, "CN", Archivo);
             Origen(1, "Amarillo", "Louisiana", "LA", 20m, 0m, "CN", Archivo, true, 7, 2);
+            Origen(3, "Soya", "Louisiana", "LA", 20m, 0m, "SN", Archivo.AddDays(-7));
+            Origen(12, "Alto", "Kansas", "KS", 1m, 0m, "SMF", Archivo.AddDays(1));
             ServiceFixture.Execute("INSERT INTO BasesMaritimasInternacion (idCommodity, gastoInternacion, fecha, activo) VALUES (1, 8, @p0, 1)", Archivo);
             ServiceFixture.Execute("INSERT INTO BasesFletesBarcazasImportadas (Origen, Destino, flete, fechaArchivo, fechaCaptura) VALUES ('KY', 'NOLA', 12, @p0, @p0), ('KY', 'NOLA', 99, @p1, @p1)", Archivo, Archivo.AddDays(-7));
             Maritimo(16m, Archivo);
             Maritimo(50m, Archivo.AddDays(-7));
             Contract(1, "CN", false, 500m);
+            Contract(3, "SN", false, 500m);
 
             // Per tonne: ((20 + 8 * 100 / 40) * 40 / 100 + 0 + 16) * 20 = 640, and (640 / 20 + 500 / 100 * 40) * 20 = 4,640;
             // white corn adds the barge: ((30 + 20) * 40 / 100 + 12 + 16) * 20 = 960.
@@ -132,6 +138,8 @@ namespace JalroNor.Tests
                 service.ObtenerTablaBases(1, 2, 2));
             // Per bushel: (30 + 20) / 100 + 12 / 40 + 16 / 40 = 1.20, and 1.20 + 500 / 100 = 6.20.
             Assert.EndsWith(Row("MAIZ BLANCO", "Kentucky", "Veracruz", "1.20", "6.20"), service.ObtenerTablaBases(1, 2, 1));
+            // Each commodity takes its own newest file, though commodity 12's is newer: 20 / 100 + 16 / 40 = 0.60, and 0.60 + 500 / 100 = 5.60.
+            Assert.Equal(Row("SOYA", "Louisiana", "Veracruz", "0.60", "5.60"), service.ObtenerTablaBases(3, 2, 1));
         }
 
         [Fact]

@@ -77,13 +77,13 @@ namespace JalroNor.Tests
         {
             Valor(13, 5, "Produccion", new DateTime(Year, 2, 10), 100m);
             Valor(13, 5, "Produccion", new DateTime(Year - 1, 3, 10), 90m);
-            Valor(1, 33, "Inventario", new DateTime(Year, 2, 1), 8m);
-            Valor(1, 33, "Inventario", new DateTime(Year - 1, 7, 1), 4m);
+            Valor(13, 34, "Inventario", new DateTime(Year, 2, 1), 8m);
+            Valor(13, 34, "Inventario", new DateTime(Year - 1, 7, 1), 4m);
             Valor(13, 33, "Inspecciones", new DateTime(Year, 1, 5), 3m);
             Valor(13, 33, "Inspecciones", new DateTime(Year, 4, 1), 7m);
 
             Assert.Equal(Point("Febrero", Year, "8") + Point("Julio", Year, "") + Point("Febrero", Year - 1, "") + Point("Julio", Year - 1, "4"),
-                service.ObtenGrafica(1, "Inventario", 33));
+                service.ObtenGrafica(13, "Inventario", 34));
             Assert.Equal(Point("Abril", Year, "7") + Point("Enero", Year, "3") + Point("Abril", Year - 1, "") + Point("Enero", Year - 1, ""),
                 service.ObtenGrafica(13, "Inspecciones", 33));
         }
@@ -92,11 +92,10 @@ namespace JalroNor.Tests
         public void ObtenGraficaGivesTheCropCycleFromMay()
         {
             string ciclo = Year + "/" + (Year + 1) % 100;
-            Valor(1, 5, "Oferta", new DateTime(Year, 6, 1), null, 0m, null, ciclo + " proyectado");
-            Valor(13, 5, "Oferta", new DateTime(Year, 6, 1), null, 50m, null, ciclo + " proyectado");
-            Valor(13, 5, "Oferta", new DateTime(Year + 1, 2, 1), null, 60m, null, ciclo + " proyectado");
+            Valor(1, 5, "Oferta", new DateTime(Year, 6, 1), null, 50m, null, ciclo + " proyectado");
+            Valor(1, 5, "Oferta", new DateTime(Year + 1, 2, 1), null, 60m, null, ciclo + " proyectado");
 
-            Assert.Equal(Point("Junio", ciclo, "50") + Point("Febrero", ciclo, "60"), service.ObtenGrafica(13, "Oferta", 5));
+            Assert.Equal(Point("Junio", ciclo, "50") + Point("Febrero", ciclo, "60"), service.ObtenGrafica(1, "Oferta", 5));
         }
 
         [Fact]
@@ -110,7 +109,7 @@ namespace JalroNor.Tests
             string periodo = (Year - 1) + "-" + Year;
             Assert.Equal(Point(Rango(agosto), Year + "-" + (Year + 1), "") + Point("01 ENE-06 ENE", Year + "-" + (Year + 1), "")
                 + Point(Rango(agosto), periodo, "4") + Point("01 ENE-06 ENE", periodo, "6")
-                + Point(Rango(agosto), (Year - 2) + "-" + (Year - 1), "4") + Point("01 ENE-06 ENE", (Year - 2) + "-" + (Year - 1), "")
+                + Point(Rango(agosto), (Year - 2) + "-" + (Year - 1), "") + Point("01 ENE-06 ENE", (Year - 2) + "-" + (Year - 1), "")
                 + Point(Rango(agosto), (Year - 3) + "-" + (Year - 2), "") + Point("01 ENE-06 ENE", (Year - 3) + "-" + (Year - 2), ""),
                 service.ObtenGrafica(1, "Semanal", 31));
             Assert.Contains(Point("01 ENE-06 ENE", periodo, "9"), service.ObtenGrafica(1, "Semanal", 32));
@@ -124,11 +123,11 @@ namespace JalroNor.Tests
             for (int i = 0; i < fechas.Length; i++)
             {
                 Valor(1, 202, "Ventas", fechas[i], 1 + 2 * i);
-                Valor(1, 204, "Ventas", fechas[i], 10 * (i + 1));
+                if (i != 1) Valor(1, 204, "Ventas", fechas[i], 10 * (i + 1));
             }
 
             string expected = "";
-            string[][] series = { new[] { "Año Actual", "1", "3", "5" }, new[] { "Año Siguiente", "10", "20", "30" }, new[] { "Actual Mas Año Siguiente", "11", "23", "35" }, new[] { "Promedio Movil", "1", "2", "4" } };
+            string[][] series = { new[] { "Año Actual", "1", "3", "5" }, new[] { "Año Siguiente", "10", "", "30" }, new[] { "Actual Mas Año Siguiente", "11", "3", "35" }, new[] { "Promedio Movil", "1", "2", "4" } };
             foreach (string[] serie in series)
                 for (int i = 0; i < fechas.Length; i++)
                     expected += Point(fechas[i].ToString(CultureInfo.CurrentCulture), "Ventas Netas " + serie[0], serie[i + 1]);

@@ -68,10 +68,11 @@ namespace JalroNor.Tests
         [Fact]
         public void ObtenListadoAnalisisVariablesReadsTheVariableThatTheNameMapsTo()
         {
-            ServiceFixture.Execute("INSERT INTO VariablesCommodities (idVariable, idCommodity, comentarios) VALUES (31, 13, @p0), (33, 13, @p1), (31, 2, @p2)", "Semanal", "Inspecciones cerdo", "Inspecciones trigo");
+            ServiceFixture.Execute("INSERT INTO VariablesCommodities (idVariable, idCommodity, comentarios) VALUES (31, 13, @p0), (33, 13, @p1), (31, 2, @p2), (201, 2, @p3), (112, 2, @p4)", "Semanal", "Inspecciones cerdo", "Inspecciones trigo", "Ventas trigo", "Inventario trigo");
 
             Assert.Equal("{\"analisis\":\"Inspecciones cerdo\"}", service.ObtenListadoAnalisisVariables(13, "Inspecciones"));
             Assert.Equal("{\"analisis\":\"Inspecciones trigo\"}", service.ObtenListadoAnalisisVariables(2, "Inspecciones"));
+            Assert.Equal("{\"analisis\":\"Inventario trigo\"}", service.ObtenListadoAnalisisVariables(2, "Inventarios"));
         }
     }
 }
