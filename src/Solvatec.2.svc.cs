@@ -110,7 +110,6 @@ namespace JalroNor
 
                 for (int i = 1; i < queryResult.Tables["Query"].Columns.Count; i++)
                 {
-                    columnas[i] = queryResult.Tables["Query"].Columns[i].ColumnName;
                     if (r[i] == DBNull.Value) r[i] = (decimal)0.0000;
                     else
                         r[i] = Convert.ToDecimal(r[i]);
