@@ -29,7 +29,7 @@ namespace JalroNor
 
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
-                        DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(UsuarioAutentificado));
+                        DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(UsuarioAutentificado));
 
                         UsuarioAutentificado usuario;
 
@@ -91,7 +91,7 @@ namespace JalroNor
                         }
                         #endregion
 
-                        jSonExpert.WriteObject(memoryStream, usuario);
+                        serializer.WriteObject(memoryStream, usuario);
                         jsonUsuarioAutentificado = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                     }
                     
@@ -141,7 +141,7 @@ namespace JalroNor
                         {
                             foreach (documento d in documentos)
                             {
-                                DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(DocumentoDiario));
+                                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(DocumentoDiario));
 
                                 DocumentoDiario documento = new DocumentoDiario
                                 {
@@ -150,15 +150,15 @@ namespace JalroNor
                                     ruta = d.rutaArchivo.Replace("~", "http://portal.example")
                                 };
 
-                                jSonExpert.WriteObject(memoryStream, documento);
+                                serializer.WriteObject(memoryStream, documento);
                             }
 
                             jsonDocumentos = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                         }
                         else
                         {
-                            DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(string));
-                            jSonExpert.WriteObject(memoryStream, string.Empty);
+                            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(string));
+                            serializer.WriteObject(memoryStream, string.Empty);
                             jsonDocumentos = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                         }
                     }
@@ -193,7 +193,7 @@ namespace JalroNor
                             {
                                 foreach (Commodity c in commodities)
                                 {
-                                    DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(CommodityNombre));
+                                    DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(CommodityNombre));
 
                                     CommodityNombre commodity = new CommodityNombre
                                     {
@@ -201,23 +201,23 @@ namespace JalroNor
                                         commodity = c.Nombre
                                     };
 
-                                    jSonExpert.WriteObject(memoryStream, commodity);
+                                    serializer.WriteObject(memoryStream, commodity);
                                 }
 
                                 jsonListadoCommodities = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                             }
                             else
                             {
-                                DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(string));
-                                jSonExpert.WriteObject(memoryStream, string.Empty);
+                                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(string));
+                                serializer.WriteObject(memoryStream, string.Empty);
                                 jsonListadoCommodities = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                             }
                         }
                     }
                     else { 
                         using (MemoryStream memoryStream = new MemoryStream()){
-                            DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(string));
-                            jSonExpert.WriteObject(memoryStream, string.Empty);
+                            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(string));
+                            serializer.WriteObject(memoryStream, string.Empty);
                             jsonListadoCommodities = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                         }
                     }
@@ -240,36 +240,36 @@ namespace JalroNor
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 #region Listados Variables
-                DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(VariableItem));
+                DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(VariableItem));
 
                 if (idCommoditiesValidos.Contains(idCommodity))
                 {
                     VariableItem variable = new VariableItem{ variable = "Avance de Cosecha" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     variable = new VariableItem{ variable = "Oferta y Demanda" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     variable = new VariableItem{ variable = "Inspecciones" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     variable = new VariableItem{ variable = "Ventas de Exportación" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     jsonListadoVariables = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                 }else if (idCommodity.Equals(12))
                 {
                     VariableItem variable = new VariableItem{ variable = "Oferta y Demanda" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     variable = new VariableItem{ variable = "Ventas de Exportación" };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
 
                     jsonListadoVariables = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                 }
                 else{
                     VariableItem variable = new VariableItem{ variable = string.Empty };
-                    jSonExpert.WriteObject(memoryStream, variable);
+                    serializer.WriteObject(memoryStream, variable);
                     jsonListadoVariables = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                 }
                 #endregion
@@ -345,9 +345,9 @@ namespace JalroNor
 
                     using (MemoryStream memoryStream = new MemoryStream()){
                         string analisis = _dc.VariablesCommodities.Where(a => a.idVariable >= variableNumeroMinimo && a.idVariable <= variableNumeroMaximo && a.idCommodity.Equals(idCommodity)).Select(a => a.comentarios).FirstOrDefault();
-                        DataContractJsonSerializer jSonExpert = new DataContractJsonSerializer(typeof(AnalisisVariable));
+                        DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(AnalisisVariable));
                         AnalisisVariable listado = new AnalisisVariable{ analisis = analisis };
-                        jSonExpert.WriteObject(memoryStream, listado);
+                        serializer.WriteObject(memoryStream, listado);
 
                         jsonListadoAnalisisVariables = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
                     }
