@@ -61,16 +61,15 @@ namespace JalroNor
                                     {
                                         System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Conexion"].ConnectionString);
 
-                                        string w = "crosstab ";
                                         string query = "SELECT top 5 datename(yy,vValores.fechaCaptura) as Periodo FROM  vValores   ";
 
                                         query += " where idCommodity=" +
                                             idCommodity + " and idVariable=" + idVariable +
-                                            " and Variable='" + EscapaTexto(renglonVariable) + "'";
+                                            " and Variable='" + EscaparSql(renglonVariable) + "'";
 
                                         query += " group by datename(yy,vValores.fechaCaptura) order by datename(yy,vValores.fechaCaptura) desc ";
 
-                                        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(w, con);
+                                        System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("crosstab ", con);
 
                                         cmd.CommandType = System.Data.CommandType.StoredProcedure;
 
@@ -154,11 +153,6 @@ namespace JalroNor
             return json;
         }
 
-        private static string EscapaTexto(string valor)
-        {
-            return valor == null ? null : valor.Replace("'", "''");
-        }
-
         private DataSet GeneraOfertayDemandaPuercoInspecciones(int idCommodity, int idVariable, string variable)
         {
             Velmelin.BDConn.setConnStr = System.Configuration.ConfigurationManager.ConnectionStrings["Conexion"].ConnectionString;
@@ -179,7 +173,7 @@ namespace JalroNor
                 newRow = resultado.Tables["Query"].NewRow();
                 newRow["Periodo"] = ciclos.Rows[i]["ciclo"];
                 string query = "SET LANGUAGE spanish  select max(v1) as total,datename(mm,fechaCaptura) as fecha,datepart(yy,fechaCaptura) as año from valores where datename(yy,fechaCaptura)  like '%" + ciclos.Rows[i]["ciclo"] + "%' and idCommodity=" + idCommodity +
-                         " and idVariable=" + idVariable + " and variable='" + EscapaTexto(variable) +
+                         " and idVariable=" + idVariable + " and variable='" + EscaparSql(variable) +
                         "'   group by fechaCaptura order by datepart(mm,fechaCaptura) ";
                 DataTable dt = conn.ExecuteDataTableQuery(query);
                 foreach (DataRow row in dt.Rows)
@@ -214,7 +208,7 @@ namespace JalroNor
                 newRow = resultado.Tables["Query"].NewRow();
                 newRow["Periodo"] = ciclos.Rows[i]["ciclo"];
                 string query = "SET LANGUAGE spanish  select max(v1) as total,datename(mm,fechaCaptura) as fecha,datepart(yy,fechaCaptura) as año from valores where datename(yy,fechaCaptura)  like '%" + ciclos.Rows[i]["ciclo"] + "%' and idCommodity=" + idCommodity +
-                         " and idVariable=" + idVariable + " and variable='" + EscapaTexto(variable) +
+                         " and idVariable=" + idVariable + " and variable='" + EscaparSql(variable) +
                         "'   group by fechaCaptura order by datepart(mm,fechaCaptura) ";
                 DataTable dt = conn.ExecuteDataTableQuery(query);
                 foreach (DataRow row in dt.Rows)
@@ -292,7 +286,7 @@ namespace JalroNor
                 newRow = resultado.Tables["Query"].NewRow();
                 newRow["Periodo"] = ciclos.Rows[i]["ciclo"];
                 string query = "SET LANGUAGE spanish  select max(v4) as total,datename(mm,fechaCaptura) as fecha,datepart(yy,fechaCaptura) as año from valores where datepart(mm,fechaCaptura)>4 and h4 like '%" + ciclos.Rows[i]["ciclo"] + "%' and idCommodity=" + idCommodity +
-                         " and idVariable=" + idVariable + " and variable='" + EscapaTexto(variable) +
+                         " and idVariable=" + idVariable + " and variable='" + EscaparSql(variable) +
                         "'   group by fechaCaptura";
                 DataTable dt = conn.ExecuteDataTableQuery(query);
                 foreach (DataRow row in dt.Rows)
@@ -300,7 +294,7 @@ namespace JalroNor
                     newRow[row["fecha"].ToString()] = row["total"];
                 }
                 query = "SET LANGUAGE spanish  select max(v4) as total,datename(mm,fechaCaptura) as fecha,datepart(yy,fechaCaptura) as año from valores where datepart(mm,fechaCaptura)<5 and h4 like '%" + ciclos.Rows[i]["ciclo"] + "%' and idCommodity=" + idCommodity +
-                         " and idVariable=" + idVariable + " and variable='" + EscapaTexto(variable) +
+                         " and idVariable=" + idVariable + " and variable='" + EscaparSql(variable) +
                         "'   group by fechaCaptura";
                 dt = conn.ExecuteDataTableQuery(query);
                 foreach (DataRow row in dt.Rows)
@@ -351,8 +345,7 @@ namespace JalroNor
                 {
                     try
                     {
-                        string k = row["fecha"].ToString();
-                        newRow[k] = row["total"];
+                        newRow[row["fecha"].ToString()] = row["total"];
                     }
                     catch
                     {
@@ -370,26 +363,26 @@ namespace JalroNor
         private DataSet ExportacionesMexico(int idCommodity, int idVariable)
         {
             Velmelin.BDConn.setConnStr = System.Configuration.ConfigurationManager.ConnectionStrings["Conexion"].ConnectionString;
-            string w = "204";
+            string idVariableSiguiente = "204";
             string serie = "Ventas Netas ";
             if (idVariable == 201)
             {
                 serie = "Acumulado ";
-                w = "205";
+                idVariableSiguiente = "205";
             }
             else
             {
                 if (idVariable == 300)
                 {
                     serie = "Ventas Netas a Mexico ";
-                    w = "302";
+                    idVariableSiguiente = "302";
                 }
                 else
                 {
                     if (idVariable == 301)
                     {
                         serie = "Acumulado a Mexico";
-                        w = "303";
+                        idVariableSiguiente = "303";
                     }
                 }
             }
@@ -415,7 +408,7 @@ namespace JalroNor
 
                 query = "select fechaCaptura,min(v1) as v1 from valores where idVariable={0} and datepart(yy,fechaCaptura)= {1} and idCommodity={3} and datepart(mm,fechaCaptura)>= 9 group by fechacaptura " +
                       " union all select fechaCaptura,min(v1) as v1 from valores where idVariable={0} and datepart(yy,fechaCaptura)= {2} and idCommodity={3} and datepart(mm,fechaCaptura)< 9 group by fechacaptura order by fechaCaptura asc";
-                query = string.Format(query, w, añoAnterior, añoSiguiente, idCommodity);
+                query = string.Format(query, idVariableSiguiente, añoAnterior, añoSiguiente, idCommodity);
                 dtSiguiente = conn.ExecuteDataTableQuery(query);
             }
             else//CASO ALFALFA
@@ -428,7 +421,7 @@ namespace JalroNor
 
                 query = "select fechaCaptura,min(v1) as v1 from valores where idVariable={0} and datepart(yy,fechaCaptura)= {1} and idCommodity={3} and datepart(mm,fechaCaptura)>= 6 group by fechacaptura " +
                       " union all select fechaCaptura,min(v1) as v1 from valores where idVariable={0} and datepart(yy,fechaCaptura)= {2} and idCommodity={3} and datepart(mm,fechaCaptura)< 6 group by fechacaptura order by fechaCaptura asc";
-                query = string.Format(query, w, añoAnterior, añoSiguiente, idCommodity);
+                query = string.Format(query, idVariableSiguiente, añoAnterior, añoSiguiente, idCommodity);
                 dtSiguiente = conn.ExecuteDataTableQuery(query);
             }
 
@@ -468,13 +461,11 @@ namespace JalroNor
                 resultado.Tables["Query"].Columns.Add(row["fechaCaptura"].ToString());
             }
 
-            string errorFecha;
             DataRow newRow = resultado.Tables["Query"].NewRow();
             newRow["Periodo"] = serie + "Año Actual";
             foreach (DataRow row in dtActual.Rows)
             {
-                errorFecha = row["fechaCaptura"].ToString();
-                newRow[errorFecha] = row["v1"];
+                newRow[row["fechaCaptura"].ToString()] = row["v1"];
             }
             resultado.Tables["Query"].Rows.Add(newRow);
 
@@ -482,16 +473,14 @@ namespace JalroNor
             newRow["Periodo"] = serie + "Año Siguiente";
             foreach (DataRow row in dtSiguiente.Rows)
             {
-                errorFecha = row["fechaCaptura"].ToString();
-                newRow[errorFecha] = row["v1"];
+                newRow[row["fechaCaptura"].ToString()] = row["v1"];
             }
             resultado.Tables["Query"].Rows.Add(newRow);
             newRow = resultado.Tables["Query"].NewRow();
             newRow["Periodo"] = serie + "Actual Mas Año Siguiente";
             foreach (DataRow row in dtTotal.Rows)
             {
-                errorFecha = row["fechaCaptura"].ToString();
-                newRow[errorFecha] = row["v1"];
+                newRow[row["fechaCaptura"].ToString()] = row["v1"];
             }
             resultado.Tables["Query"].Rows.Add(newRow);
             if (idVariable != 201)
@@ -500,8 +489,7 @@ namespace JalroNor
                 newRow["Periodo"] = serie + "Promedio Movil";
                 foreach (DataRow row in dtPromedio.Rows)
                 {
-                    errorFecha = row["fechaCaptura"].ToString();
-                    newRow[errorFecha] = row["v1"];
+                    newRow[row["fechaCaptura"].ToString()] = row["v1"];
                 }
 
                 resultado.Tables["Query"].Rows.Add(newRow);
