@@ -38,12 +38,12 @@ namespace JalroNor
 							foreach (Grafica item in listado)
 							{
                                 DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(GraficaReporte));
-                                GraficaReporte removeItem = new GraficaReporte()
+                                GraficaReporte graficaReporte = new GraficaReporte()
                                                             {
                                                                 idGrafica = item.idGrafica,
                                                                 titulo = item.Nombre
                                                             };
-                                serializerListado.WriteObject(memoryStream, removeItem);
+                                serializerListado.WriteObject(memoryStream, graficaReporte);
 							}
 							reporteListado = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
 						}
@@ -79,12 +79,12 @@ namespace JalroNor
 						DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(GraficaValor));
 						foreach (GraficaItem item in listado)
 						{
-							GraficaValor removeItem = new GraficaValor()
+							GraficaValor graficaValor = new GraficaValor()
 													  {
 														  valorX = item.valorX,
 														  valorY = item.valorY
 													  };
-							serializerListado.WriteObject(memoryStream, removeItem);
+							serializerListado.WriteObject(memoryStream, graficaValor);
 						}
 						reporteListado = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
 					}
@@ -112,15 +112,15 @@ namespace JalroNor
 						DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(NotificacionesItem));
 						foreach (ArbolNotificacion item in listado)
 						{
-                            NotificacionesItem removeItem = new NotificacionesItem
+                            NotificacionesItem notificacion = new NotificacionesItem
                                                             {
                                                                 idElemento = item.idElemento,
                                                                 nombre = item.Nombre
                                                             };
                             if (item.idElementoPadre.HasValue)
-                                removeItem.idElementoPadre = item.idElementoPadre.Value;
+                                notificacion.idElementoPadre = item.idElementoPadre.Value;
 
-							serializerListado.WriteObject(memoryStream, removeItem);
+							serializerListado.WriteObject(memoryStream, notificacion);
 						}
 						reporteArbol = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
 					}
@@ -191,14 +191,14 @@ namespace JalroNor
 				try
 				{
 					//Se busca la informacion de las configuraciones del cliente
-					var lsitado = (from n in dc.NotificacionesClientes
+					var listado = (from n in dc.NotificacionesClientes
 								   where n.idClienteMovil.Equals(idClienteMovil)
 								   select n.idElemento).ToList();
 					//Inicia la escritura de cada estructura para retornarse como un cadena de Json
 					using (var memoryStream = new MemoryStream())
 					{
 						DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(ClienteNotificacionesItem));
-						foreach (int item in lsitado)
+						foreach (int item in listado)
 							serializerListado.WriteObject(memoryStream, new ClienteNotificacionesItem { idElemento = item });
 						confirmacion = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
 					}
@@ -229,36 +229,36 @@ namespace JalroNor
 					using (var memoryStream = new MemoryStream())
 					{
 						DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(CommodityBase));
-						CommodityBase removeItem = new CommodityBase()
+						CommodityBase commodityBase = new CommodityBase()
 												   {
 													   idCommodity = 1,
 													   commodity = "Maíz"
 												   };
-						serializerListado.WriteObject(memoryStream, removeItem);
-						removeItem = new CommodityBase()
+						serializerListado.WriteObject(memoryStream, commodityBase);
+						commodityBase = new CommodityBase()
 									 {
 										 idCommodity = 2,
 										 commodity = "Trigo"
 									 };
-						serializerListado.WriteObject(memoryStream, removeItem);
-						removeItem = new CommodityBase()
+						serializerListado.WriteObject(memoryStream, commodityBase);
+						commodityBase = new CommodityBase()
 									 {
 										 idCommodity = 3,
 										 commodity = "Soya"
 									 };
-						serializerListado.WriteObject(memoryStream, removeItem);
-						removeItem = new CommodityBase()
+						serializerListado.WriteObject(memoryStream, commodityBase);
+						commodityBase = new CommodityBase()
 									 {
 										 idCommodity = 6,
 										 commodity = "Sorgo"
 									 };
-						serializerListado.WriteObject(memoryStream, removeItem);
-						removeItem = new CommodityBase()
+						serializerListado.WriteObject(memoryStream, commodityBase);
+						commodityBase = new CommodityBase()
 									 {
 										 idCommodity = 12,
 										 commodity = "Pasta de Soya"
 									 };
-						serializerListado.WriteObject(memoryStream, removeItem);
+						serializerListado.WriteObject(memoryStream, commodityBase);
 						reporteCommodities = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
 					}
                 }
@@ -275,18 +275,18 @@ namespace JalroNor
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(TipoBase));
-                TipoBase removeItem = new TipoBase()
+                TipoBase tipoBase = new TipoBase()
                 {
                     idTipo = 1,
                     tipo = "Ferrocarril"
                 };
-                serializerListado.WriteObject(memoryStream, removeItem);
-                removeItem = new TipoBase
+                serializerListado.WriteObject(memoryStream, tipoBase);
+                tipoBase = new TipoBase
                                           {
                                               idTipo = 2,
                                               tipo = "Maritimo"
                                           };
-                serializerListado.WriteObject(memoryStream, removeItem);
+                serializerListado.WriteObject(memoryStream, tipoBase);
                 reporteTipoBases = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
             }
             return reporteTipoBases;
@@ -299,14 +299,14 @@ namespace JalroNor
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 DataContractJsonSerializer serializerListado = new DataContractJsonSerializer(typeof(UnidadBase));
-                UnidadBase removeItem;
+                UnidadBase unidadBase;
                 if (idCommodity.Equals(12))
-                    removeItem = new UnidadBase() { idUnidad = 1, unidad = "USD x TC" };
+                    unidadBase = new UnidadBase() { idUnidad = 1, unidad = "USD x TC" };
                 else
-                    removeItem = new UnidadBase() { idUnidad = 1, unidad = "USD x Bushel" };
-                serializerListado.WriteObject(memoryStream, removeItem);
-                removeItem = new UnidadBase() { idUnidad = 2, unidad = "MXP x TM" };
-                serializerListado.WriteObject(memoryStream, removeItem);
+                    unidadBase = new UnidadBase() { idUnidad = 1, unidad = "USD x Bushel" };
+                serializerListado.WriteObject(memoryStream, unidadBase);
+                unidadBase = new UnidadBase() { idUnidad = 2, unidad = "MXP x TM" };
+                serializerListado.WriteObject(memoryStream, unidadBase);
                 reporteUnidadBases = Encoding.UTF8.GetString(memoryStream.GetBuffer(), 0, Convert.ToInt32(memoryStream.Length));
             }
             return reporteUnidadBases;
