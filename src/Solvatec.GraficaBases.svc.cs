@@ -46,7 +46,7 @@ namespace JalroNor
                             // rows. The freight lookup further down still tests the original
                             // origin text, not this substituted name.
                             string nombreOrigen = EscaparSql((idCommodity.Equals(3) && origen.Equals("Kansas")) ? "Nebraska" : origen);
-                            decimal gi = 0M;
+                            decimal fleteTerrestre = 0M;
                             string nombreDestino = string.Empty;
                             decimal base_ = 0M;
                             // Bushels per ton for the commodity. Bases for commodity 12 are
@@ -113,19 +113,19 @@ namespace JalroNor
                                     // Kansas for commodity 3 forces origin 'KS'.
                                     if (idCommodity.Equals(12))
                                     {
-                                        gi = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = 3 AND destino = '" + EscaparSql(nombreDestino) + "' AND fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' ORDER BY fechaArchivo DESC")) * 0.848M;
+                                        fleteTerrestre = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = 3 AND destino = '" + EscaparSql(nombreDestino) + "' AND fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' ORDER BY fechaArchivo DESC")) * 0.848M;
                                     }
                                     else if (idCommodity.Equals(1) && origen.Equals("Kansas"))
                                     {
-                                        gi = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
+                                        fleteTerrestre = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
                                     }
                                     else if (idCommodity.Equals(3) && origen.Equals("Kansas"))
                                     {
-                                        gi = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and Origen = 'KS' and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
+                                        fleteTerrestre = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and Origen = 'KS' and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
                                     }
                                     else
                                     {
-                                        gi = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and Origen = '" + EscaparSql(data.Rows[i]["abreviacion"].ToString()) + "' and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
+                                        fleteTerrestre = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesTerrestresImportadas WHERE idCommodity = " + idCommodity + " and Origen = '" + EscaparSql(data.Rows[i]["abreviacion"].ToString()) + "' and fechaArchivo <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' and destino = '" + EscaparSql(nombreDestino) + "' order by fechaarchivo desc"));
                                     }
 
                                     // "llegada" charts the origin base; any other price type
@@ -134,12 +134,12 @@ namespace JalroNor
                                     if (tipoPrecio.ToLower().Equals("llegada"))
                                     {
                                         if (idCommodity.Equals(12)) { base_ = (Convert.ToDecimal(data.Rows[i]["baseOrigen"]) * InvBurshell); } else { base_ = (Convert.ToDecimal(data.Rows[i]["baseOrigen"]) / 100) * InvBurshell; }
-                                        base_ = base_ + gi + gastoInternacion;
+                                        base_ = base_ + fleteTerrestre + gastoInternacion;
                                     }
                                     else
                                     {
                                         if (idCommodity.Equals(12)) { base_ = (Convert.ToDecimal(data.Rows[i]["baseFuturo"]) * InvBurshell); } else { base_ = (Convert.ToDecimal(data.Rows[i]["baseFuturo"]) / 100) * InvBurshell; }
-                                        base_ = base_ + gi + gastoInternacion;
+                                        base_ = base_ + fleteTerrestre + gastoInternacion;
                                     }
 
                                     GraficaBasesValor graficaValor = new GraficaBasesValor();
@@ -149,8 +149,7 @@ namespace JalroNor
                                     graficaValor.valorY = string.Format("{0:f2}", base_);
                                     graficaValor.serie = Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy");
 
-                                    GraficaBasesValor datoGrafica = graficaValor;
-                                    JS.WriteObject(ms, datoGrafica);
+                                    JS.WriteObject(ms, graficaValor);
                                 }
                                 catch { }
                             }
@@ -159,7 +158,7 @@ namespace JalroNor
                         {
                             DataTable data = new DataTable();
                             decimal tarifa = 0M;
-                            decimal fleteTren = 0M;
+                            decimal gastoInternacion = 0M;
                             decimal base_ = 0M;
                             decimal InvBurshell = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT InvBurshellTon FROM Commodity WHERE idCommodity = " + idCommodity));
                             // A spot origin may carry its own "(Ref" suffix, which is stripped
@@ -185,9 +184,9 @@ namespace JalroNor
                                 // The maritime import cost is the latest active value for the
                                 // commodity and is the same for every row; it becomes 0 if the
                                 // lookup fails.
-                                fleteTren = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT gastoInternacion FROM BasesMaritimasInternacion WHERE idCommodity = " + idCommodity + " and activo = 1 ORDER BY fecha DESC"));
+                                gastoInternacion = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT gastoInternacion FROM BasesMaritimasInternacion WHERE idCommodity = " + idCommodity + " and activo = 1 ORDER BY fecha DESC"));
                             }
-                            catch { fleteTren = 0; }
+                            catch { gastoInternacion = 0; }
 
                             for (var i = 0; i < data.Rows.Count; i++)
                             {
@@ -213,19 +212,19 @@ namespace JalroNor
                                     // Sea freight is the latest weekly value on or before the row
                                     // date, with no filter on commodity. If it fails, the whole
                                     // row is skipped rather than zeroed.
-                                    decimal IMI_ = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesMaritimosImportadas WHERE fechaSemanal <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' order by fechaSemanal desc"));
+                                    decimal fleteMaritimo = Convert.ToDecimal(bdConn.ExecuteElementQuery("SELECT TOP(1) flete FROM BasesFletesMaritimosImportadas WHERE fechaSemanal <= '" + Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy-MM-dd") + "' order by fechaSemanal desc"));
 
                                     if (tipoPrecio.ToLower().Equals("llegada"))
                                     {
                                         if (idCommodity.Equals(12)) { base_ = Convert.ToDecimal(data.Rows[i]["baseOrigen"]) * InvBurshell; } else { base_ = (Convert.ToDecimal(data.Rows[i]["baseOrigen"]) / 100) * InvBurshell; }
                                         // Spot arrival equals the base per ton plus sea freight,
                                         // maritime import cost and inland tariff.
-                                        base_ = base_ + IMI_ + fleteTren + tarifa;
+                                        base_ = base_ + fleteMaritimo + gastoInternacion + tarifa;
                                     }
                                     else
                                     {
                                         if (idCommodity.Equals(12)) { base_ = Convert.ToDecimal(data.Rows[i]["baseFuturo"]) * InvBurshell; } else { base_ = (Convert.ToDecimal(data.Rows[i]["baseFuturo"]) / 100) * InvBurshell; }
-                                        base_ = base_ + IMI_ + fleteTren + tarifa;
+                                        base_ = base_ + fleteMaritimo + gastoInternacion + tarifa;
                                     }
 
                                     GraficaBasesValor graficaValor = new GraficaBasesValor();
@@ -233,8 +232,7 @@ namespace JalroNor
                                     graficaValor.valorY = string.Format("{0:f2}", base_);
                                     graficaValor.serie = Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy");
 
-                                    GraficaBasesValor datoGraficaSpot = graficaValor;
-                                    JS.WriteObject(ms, datoGraficaSpot);
+                                    JS.WriteObject(ms, graficaValor);
                                 }
                                 catch { }
                             }
