@@ -218,20 +218,20 @@ namespace JalroNor {
                     }
 
                     foreach (DataRow dr in dt.Rows) {
-                        decimal gastoInt = 0;
-                        decimal bupSoya = 0;
+                        decimal fleteEU = 0;
+                        decimal fleteMaritimo = 0;
                         decimal futuro = 0;
                         string contrato = "";
                         int mesNUm = 0;
                         // The maritime import cost depends only on the commodity, yet it is
                         // queried again for every row.
                         DataRow drGastInt = cn.ExecuteDataRowQuery(string.Format("SELECT gastoInternacion from BasesMaritimasInternacion WHERE activo = 1 AND idCommodity = {0}", idCommodity));
-                        decimal gastosInt = 0;
+                        decimal gastoInt = 0;
                         if (drGastInt != null) {
-                            if (idCommodity.Equals((byte)12)) gastosInt = Convert.ToDecimal(drGastInt["gastoInternacion"]) / InvBurshell;
-                            else gastosInt = Convert.ToDecimal(drGastInt["gastoInternacion"]) * 100 / InvBurshell;
+                            if (idCommodity.Equals((byte)12)) gastoInt = Convert.ToDecimal(drGastInt["gastoInternacion"]) / InvBurshell;
+                            else gastoInt = Convert.ToDecimal(drGastInt["gastoInternacion"]) * 100 / InvBurshell;
                         }
-                        else gastosInt = 0;
+                        else gastoInt = 0;
 
                         if (idCommodity.Equals((byte)1)) row[0] = "MAIZ " + dr["tipo"].ToString().ToUpper();
                         else if (idCommodity.Equals((byte)2)) row[0] = "TRIGO " + dr["tipo"].ToString().ToUpper();
@@ -240,17 +240,17 @@ namespace JalroNor {
                         else if (idCommodity.Equals((byte)12)) row[0] = "PASTA DE SOYA " + dr["tipo"].ToString().ToUpper();
                         row[1] = (bool)dr["esReferencia"] ? dr["ciudad"] + " (Ref:" + ObtenMes((byte)dr["mes"]).ToString() + ")" : dr["ciudad"].ToString();
                         // The barge freight for white corn and the US rail freight for commodity
-                        // 12 are stored in gastoInt, not gastosInt. Other commodities keep zero
-                        // for this leg. Both legs are per tonne and are divided by InvBurshell for
-                        // the per bushel output.
-                        if (row[0].Equals("MAIZ BLANCO")) gastoInt = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesBarcazasImportadas where fechaArchivo = (SELECT MAX(fechaArchivo) FROM BasesFletesBarcazasImportadas)"));
-                        else if (idCommodity.Equals((byte)12)) gastoInt = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesTrenUSAImportadas where fechaArchivo = (SELECT MAX(fechaArchivo) FROM BasesFletesTrenUSAImportadas)"));
+                        // 12 are stored in fleteEU. Other commodities keep zero for this leg. Both
+                        // legs are per tonne and are divided by InvBurshell for the per bushel
+                        // output.
+                        if (row[0].Equals("MAIZ BLANCO")) fleteEU = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesBarcazasImportadas where fechaArchivo = (SELECT MAX(fechaArchivo) FROM BasesFletesBarcazasImportadas)"));
+                        else if (idCommodity.Equals((byte)12)) fleteEU = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesTrenUSAImportadas where fechaArchivo = (SELECT MAX(fechaArchivo) FROM BasesFletesTrenUSAImportadas)"));
                         row[2] = (bool)dr["esReferencia"] ? "Veracruz (Ref:" + ObtenMes((byte)dr["mes"]).ToString() + ")" : "Veracruz";
                         // Ocean freight comes from the latest weekly row and is added per tonne,
                         // in the same way as the inland leg.
-                        bupSoya = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesMaritimosImportadas where fechaSemanal = (SELECT MAX(fechaSemanal) FROM BasesFletesMaritimosImportadas)"));
-                        if (idCommodity.Equals((byte)12)) { if (idUnidad.Equals((byte)1)) row[3] = string.Format("{0}", (decimal)dr["baseOrigen"] + gastosInt + gastoInt / InvBurshell + bupSoya / InvBurshell); else row[3] = string.Format("{0}", ((((decimal)dr["baseOrigen"]) + gastosInt) * InvBurshell + gastoInt + bupSoya) * tipoCambio); }
-                        else { if (idUnidad.Equals((byte)1)) row[3] = string.Format("{0}", (((decimal)dr["baseOrigen"] + gastosInt) / 100 + gastoInt / InvBurshell + bupSoya / InvBurshell)); else row[3] = string.Format("{0}", (((decimal)dr["baseOrigen"] + gastosInt) * InvBurshell / 100 + gastoInt + bupSoya) * tipoCambio); }
+                        fleteMaritimo = Convert.ToDecimal(cn.ExecuteElementQuery("SELECT flete FROM BasesFletesMaritimosImportadas where fechaSemanal = (SELECT MAX(fechaSemanal) FROM BasesFletesMaritimosImportadas)"));
+                        if (idCommodity.Equals((byte)12)) { if (idUnidad.Equals((byte)1)) row[3] = string.Format("{0}", (decimal)dr["baseOrigen"] + gastoInt + fleteEU / InvBurshell + fleteMaritimo / InvBurshell); else row[3] = string.Format("{0}", ((((decimal)dr["baseOrigen"]) + gastoInt) * InvBurshell + fleteEU + fleteMaritimo) * tipoCambio); }
+                        else { if (idUnidad.Equals((byte)1)) row[3] = string.Format("{0}", (((decimal)dr["baseOrigen"] + gastoInt) / 100 + fleteEU / InvBurshell + fleteMaritimo / InvBurshell)); else row[3] = string.Format("{0}", (((decimal)dr["baseOrigen"] + gastoInt) * InvBurshell / 100 + fleteEU + fleteMaritimo) * tipoCambio); }
                         contrato = (string)dr["contrato"];
                         mesNUm = Convert.ToInt32(cn.ExecuteElementQuery("SELECT mesNUm from Contrato WHERE contrato = '" + contrato.Replace("'", "''") + "' AND idCommodity = " + idCommodity));
                         contrato = (mesNUm <= DateTime.Now.Month ? contrato + (DateTime.Now.AddYears(1).Year.ToString().Substring(2)) : contrato + (DateTime.Now.Year.ToString().Substring(2)));
