@@ -109,7 +109,7 @@ namespace JalroNor
 
                 for (int i = 1; i < queryResult.Tables["Query"].Columns.Count; i++)
                 {
-                    if (r[i] == DBNull.Value) r[i] = (decimal)0.0000;
+                    if (r[i] == DBNull.Value) r[i] = 0M;
                     else
                         r[i] = Convert.ToDecimal(r[i]);
                     totales[i] += Convert.ToDecimal(r[i]);
