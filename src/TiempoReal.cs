@@ -12,71 +12,71 @@ namespace JalroNor
         /// </summary>
         public static decimal[] ObtenFuturo(string contrato, bool precioCuartos, int factorDivision)
         {
-            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
-            decimal[] numArray = new decimal[4];
+            Velmelin.BDConn conn = new Velmelin.BDConn(false);
+            decimal[] precios = new decimal[4];
             // Turns the contract into its quote symbol by swapping "SM" for "M" and dropping the
             // second-to-last character, so "SMN25" becomes "MN5".
-            String c2 = contrato.Replace("SM", "M");
-            c2 = c2.Substring(0, c2.Length - 2) + c2.Substring(c2.Length - 1);
+            String simboloCotizacion = contrato.Replace("SM", "M");
+            simboloCotizacion = simboloCotizacion.Substring(0, simboloCotizacion.Length - 2) + simboloCotizacion.Substring(simboloCotizacion.Length - 1);
             try
             {
-                System.Data.DataRow dataRowQuery = bDConn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = '" + c2.Replace("'", "''") + "'");
+                System.Data.DataRow dataRowQuery = conn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = '" + simboloCotizacion.Replace("'", "''") + "'");
                 // An empty or DBNull last price falls back to the previous close.
-                numArray[0] = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"]
+                precios[0] = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"]
                                                                                      : (Decimal)dataRowQuery["Ultimo"];
                 
-                numArray[1] = (Decimal)dataRowQuery["Previo"];
+                precios[1] = (Decimal)dataRowQuery["Previo"];
 
                 // Missing change figures are reported as zero.
-                numArray[2] = dataRowQuery["Cambio"].ToString().Equals(String.Empty) ? new Decimal() : (Decimal)dataRowQuery["Cambio"];
+                precios[2] = dataRowQuery["Cambio"].ToString().Equals(String.Empty) ? new Decimal() : (Decimal)dataRowQuery["Cambio"];
 
-                numArray[3] = dataRowQuery["Cambio_Porcentual"].ToString().Equals(String.Empty) ? new Decimal() 
+                precios[3] = dataRowQuery["Cambio_Porcentual"].ToString().Equals(String.Empty) ? new Decimal() 
                             : (Decimal)dataRowQuery["Cambio_Porcentual"];
 
             }
             catch
             {
             }
-            return numArray;
+            return precios;
         }
 
         public static decimal ObtenDolar()
         {
-            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
-            decimal num = 0M;
+            Velmelin.BDConn conn = new Velmelin.BDConn(false);
+            decimal dolar = 0M;
             try
             {
                 // Reads the fixed dollar-peso symbol and returns zero if the row cannot be read.
-                System.Data.DataRow dataRowQuery = bDConn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = 'USDMXN'");
-                num = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"] : (Decimal)dataRowQuery["Ultimo"];
+                System.Data.DataRow dataRowQuery = conn.ExecuteDataRowQuery("SELECT Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo = 'USDMXN'");
+                dolar = dataRowQuery["Ultimo"].ToString().Equals(String.Empty) ? (Decimal)dataRowQuery["Previo"] : (Decimal)dataRowQuery["Ultimo"];
             }
             catch
             {
             }
-            return num;
+            return dolar;
         }
 
         public static Dictionary<string, decimal> ObtenOpcion(string contrato, string idCommodity)
         {
-            Velmelin.BDConn bDConn = new Velmelin.BDConn(false);
-            Dictionary<string, Decimal> dictionary = new Dictionary<string, Decimal>();
+            Velmelin.BDConn conn = new Velmelin.BDConn(false);
+            Dictionary<string, Decimal> opciones = new Dictionary<string, Decimal>();
             DataTable dataTableQuery = new DataTable();
-            string c2 = contrato.Replace("SM", "M");
-            c2 = c2.Substring(0, c2.Length - 2) + c2.Substring(c2.Length - 1);
+            string simboloCotizacion = contrato.Replace("SM", "M");
+            simboloCotizacion = simboloCotizacion.Substring(0, simboloCotizacion.Length - 2) + simboloCotizacion.Substring(simboloCotizacion.Length - 1);
             try
             {
-                string simbolo = c2.Replace("'", "''");
+                string simbolo = simboloCotizacion.Replace("'", "''");
                 // Option symbols are "Z" plus the quote symbol, a space, then P for puts or C for
                 // calls.
                 string cadena = "SELECT Simbolo, Ultimo, Cambio, Cambio_Porcentual, Previo FROM TiempoReal WHERE Simbolo LIKE 'Z" + simbolo + " P%' OR  Simbolo LIKE 'Z" + simbolo + " C%'";
-                dataTableQuery = bDConn.ExecuteDataTableQuery(cadena);
+                dataTableQuery = conn.ExecuteDataTableQuery(cadena);
                 for (int i = 0; i < dataTableQuery.Rows.Count; i++)
                 {
                     DataRow dataRow = dataTableQuery.Rows[i];
-                    string cString = dataRow["Simbolo"].ToString();
-                    string key = cString.Substring(cString.IndexOf(" "));
+                    string simboloOpcion = dataRow["Simbolo"].ToString();
+                    string key = simboloOpcion.Substring(simboloOpcion.IndexOf(" "));
 
-                    decimal num = dataRow["Ultimo"].ToString().Equals(String.Empty) ? Convert.ToDecimal(dataRow["Previo"]) :
+                    decimal precio = dataRow["Ultimo"].ToString().Equals(String.Empty) ? Convert.ToDecimal(dataRow["Previo"]) :
                                                                                       Convert.ToDecimal(dataRow["Ultimo"]);
 
                     // Keeps the P or C and drops the character after it, so " P1050" becomes
@@ -84,13 +84,13 @@ namespace JalroNor
                     key = key.Substring(1, 1) + key.Substring(3);
 
                     // A repeated key keeps the option already added.
-                    if (!dictionary.ContainsKey(key)) dictionary.Add(key, num);
+                    if (!opciones.ContainsKey(key)) opciones.Add(key, precio);
                 }
             }
             catch
             {
             }
-            return dictionary;
+            return opciones;
         }
     }
 }
