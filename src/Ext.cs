@@ -419,14 +419,6 @@ namespace JalroNor
 				return this.GetTable<BasesFletesBarcazasImportada>();
 			}
 		}
-        
-        public System.Data.Linq.Table<ClientesMovil> Clientes
-		{
-			get
-			{
-				return this.GetTable<ClientesMovil>();
-			}
-		}
 	}
 
     [global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Commodity")]

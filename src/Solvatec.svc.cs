@@ -25,7 +25,7 @@ namespace JalroNor
             
             using (BDDataContext _dc = new BDDataContext()){
                 try{
-                    ClientesMovil cliente = _dc.Clientes.Where(c => c.correo.Equals(correo)).AsEnumerable().Where(c => ClaveValida(clave, c.clave)).FirstOrDefault();
+                    ClientesMovil cliente = _dc.ClientesMovils.Where(c => c.correo.Equals(correo)).AsEnumerable().Where(c => ClaveValida(clave, c.clave)).FirstOrDefault();
 
                     using (MemoryStream memoryStream = new MemoryStream())
                     {
