@@ -37,7 +37,7 @@ namespace JalroNor
                 {
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        DataContractJsonSerializer JS = new DataContractJsonSerializer(typeof(GraficaBasesValor));
+                        DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(GraficaBasesValor));
 
                         if (idTipo.Equals(1)) //Futuro
                         {
@@ -149,7 +149,7 @@ namespace JalroNor
                                     graficaValor.valorY = string.Format("{0:f2}", base_);
                                     graficaValor.serie = Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy");
 
-                                    JS.WriteObject(ms, graficaValor);
+                                    serializer.WriteObject(ms, graficaValor);
                                 }
                                 catch { }
                             }
@@ -232,7 +232,7 @@ namespace JalroNor
                                     graficaValor.valorY = string.Format("{0:f2}", base_);
                                     graficaValor.serie = Convert.ToDateTime(data.Rows[i]["fechaArchivo"]).ToString("yyyy");
 
-                                    JS.WriteObject(ms, graficaValor);
+                                    serializer.WriteObject(ms, graficaValor);
                                 }
                                 catch { }
                             }
